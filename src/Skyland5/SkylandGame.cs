@@ -176,9 +176,12 @@ namespace Skyland5
                     }
                     if (ok)
                     {
-                        // FinishMove's game-over result is ignored here, so later queued steps
-                        // still run after the game ends.
-                        FinishMove(cmd, changedRoom);
+                        // A game over, from the command or from the move it finishes, drops the
+                        // rest of the queued steps.
+                        if (fatal || FinishMove(cmd, changedRoom))
+                        {
+                            return;
+                        }
                     }
                 }
             }
