@@ -8,7 +8,6 @@ namespace Skyland5
         [STAThread]
         static void Main()
         {
-            Application.EnableVisualStyles();
             Application.Run(new MainForm());
         }
     }
