@@ -110,9 +110,11 @@ namespace Skyland5
         }
         #endregion
 
+        #region "Private Methods"
         private void UpdateTime()
         {
             m_time.Text = "Time: " + m_game.GetTimeString();
         }
+        #endregion
     }
 }
