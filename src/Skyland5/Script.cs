@@ -24,6 +24,7 @@ namespace Skyland5
         private int m_fileNum;
         private string[] m_lines;
         private SkylandGame m_game;
+        private static Random m_random = new Random();
 
         /// <summary>
         /// Scripts loaded by name keep file number -1, which is the number error messages then
@@ -520,11 +521,10 @@ namespace Skyland5
              */
             if (args[0].StartsWith("rand"))
             {
-                Random r = new Random();
                 int percent = int.Parse(args[1]);
                 // We consider the arg to be a percentage of "yes" so we need
                 // to take values that match, not values that fail.
-                return percent > ((r.Next()) % 100);
+                return percent > ((m_random.Next()) % 100);
             }
             if (args[0].StartsWith("ypuz"))
             {
@@ -553,8 +553,8 @@ namespace Skyland5
                 if (args[1][op] == '=')
                     return puzval != val;
                 if (args[1][op] == '<')
-                    return puzval > val;
-                return puzval < val;
+                    return puzval >= val;
+                return puzval <= val;
             }
             if (args[0].StartsWith("yobj"))
             {

@@ -99,7 +99,10 @@ namespace Skyland5
         /// </summary>
         public void OnRestoredGame()
         {
-            ProcessUserCommand("l");
+            // Only the room's look runs here, so the redraw takes no move and the Update script
+            // doesn't run.
+            bool changedRoom, fatal;
+            m_scripts[m_state.CurRoomNum].Process(new List<string> { "l" }, out changedRoom, out fatal);
         }
 
         private void LoadScripts()

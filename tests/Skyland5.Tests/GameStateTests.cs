@@ -38,7 +38,7 @@ namespace Skyland5.Tests
             Assert.Contains("Yellow:Observatory Hall", display.Colored);
             Assert.Equal(1, restored.State.CurRoomNum);
             Assert.Equal(75, restored.State.Score);
-            Assert.Equal(6, restored.State.NumMoves);
+            Assert.Equal(5, restored.State.NumMoves);
             Assert.True(restored.State.Verbose);
             Assert.Equal(1, restored.State.GetPuzzleState("door"));
             Assert.Equal(1, restored.State.GetObject("lamp").Location);
