@@ -148,7 +148,7 @@ namespace Skyland5
 
         public IEnumerable<GameObject> GetObjectsInInventory()
         {
-            return m_objects.Where(o => o.Location == 500);
+            return m_objects.Where(o => o.Location == SkylandGame.kInPlayerInventory);
         }
 
         public int CurInvWeight

@@ -566,7 +566,7 @@ namespace Skyland5
 
                 // "char" is location 500, the inventory.
                 if (val == "char")
-                    return obj.Location == 500;
+                    return obj.Location == SkylandGame.kInPlayerInventory;
 
                 if (val == "room")
                     return obj.Location == m_game.State.CurRoomNum;
@@ -582,7 +582,7 @@ namespace Skyland5
                 string val = args[1].Substring(op);
 
                 if (val == "char")
-                    return obj.Location != 500;
+                    return obj.Location != SkylandGame.kInPlayerInventory;
 
                 if (val == "room")
                     return obj.Location != m_game.State.CurRoomNum;
@@ -642,7 +642,7 @@ namespace Skyland5
                         return;
                     }
                     // Location 500 marks an object as carried.
-                    o.Location = 500;
+                    o.Location = SkylandGame.kInPlayerInventory;
                 }
                 if (bPrint)
                     m_game.Display.WriteLine("Everything taken.");
@@ -651,7 +651,7 @@ namespace Skyland5
             {
                 // just one item
                 GameObject o = m_game.State.GetObject(name);
-                if (o.Location == 500)
+                if (o.Location == SkylandGame.kInPlayerInventory)
                 {
                     m_game.Display.WriteLine("You already have it.");
                     return;
@@ -668,7 +668,7 @@ namespace Skyland5
                 }
 
                 // Ok, go ahead and take it
-                o.Location = 500;
+                o.Location = SkylandGame.kInPlayerInventory;
                 if (bPrint)
                     m_game.Display.WriteLine("Taken.");
             }
@@ -698,7 +698,7 @@ namespace Skyland5
             {
                 // just one item
                 GameObject o = m_game.State.GetObject(name);
-                if (o.Location != 500)
+                if (o.Location != SkylandGame.kInPlayerInventory)
                 {
                     m_game.Display.WriteLine("You don't have it in your possession.");
                     return;
