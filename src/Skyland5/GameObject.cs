@@ -6,7 +6,7 @@ namespace Skyland5
     /// </summary>
     class GameObject
     {
-        private const int kMaxCarryWeight = 50;
+        public const int kMaxCarryWeight = 50;
 
         public string Name
         {

@@ -636,7 +636,7 @@ namespace Skyland5
                     // CurInvWeight is summed again on every pass, so objects taken earlier in this
                     // loop count. Example: carrying 30, items of 15 then 10: the first brings it
                     // to 45, the second would make 55, so taking stops and the first stays taken.
-                    if (o.Weight + m_game.State.CurInvWeight > 50)
+                    if (o.Weight + m_game.State.CurInvWeight > GameObject.kMaxCarryWeight)
                     {
                         m_game.Display.WriteLine("You couldn't take it all, so you took as much as possible.");
                         return;
@@ -661,7 +661,7 @@ namespace Skyland5
                     m_game.Display.WriteLine("I don't see it here.");
                     return;
                 }
-                if (m_game.State.CurInvWeight + o.Weight > 50)
+                if (m_game.State.CurInvWeight + o.Weight > GameObject.kMaxCarryWeight)
                 {
                     m_game.Display.WriteLine("You are carrying too much already.");
                     return;
