@@ -47,20 +47,20 @@ namespace Skyland5
                 // Example: lamp 12 "Brass lamp@"5 gives name lamp, location 12, description "Brass
                 // lamp" and weight 5. The one character after '@' is skipped, and the rest of the
                 // line must parse as the weight.
-                int colon = cur.IndexOf(' ');
-                o.Name = cur.Substring(0, colon);
-                ++colon;
-                int colon2 = cur.IndexOf(' ', colon);
-                o.Location = int.Parse(cur.Substring(colon, colon2 - colon));
-                colon2 += 2;
-                int atsign = cur.IndexOf('@', colon2);
-                o.Description = cur.Substring(colon2, atsign - colon2).Replace("|", "\r\n");
+                int space = cur.IndexOf(' ');
+                o.Name = cur.Substring(0, space);
+                ++space;
+                int space2 = cur.IndexOf(' ', space);
+                o.Location = int.Parse(cur.Substring(space, space2 - space));
+                space2 += 2;
+                int atsign = cur.IndexOf('@', space2);
+                o.Description = cur.Substring(space2, atsign - space2).Replace("|", "\r\n");
                 atsign += 2;
                 o.Weight = int.Parse(cur.Substring(atsign));
 
                 // next part is easy, 'heredesc' is on one line in ObjDesc.txt
-                string[] xxx = descs[i].Split(new char[] { '@' });
-                o.HereDesc = xxx[1];
+                string[] descParts = descs[i].Split(new char[] { '@' });
+                o.HereDesc = descParts[1];
 
                 m_objects.Add(o);
             }
@@ -223,12 +223,12 @@ namespace Skyland5
         /// <param name="fname"></param>
         public void Load(string fname)
         {
-            XmlDocument w = new XmlDocument();
+            XmlDocument doc = new XmlDocument();
             // No external resources are resolved while the file is parsed.
-            w.XmlResolver = null;
-            w.Load(fname);
+            doc.XmlResolver = null;
+            doc.Load(fname);
 
-            XmlNode sd = GetNode(w, "/SkylandData");
+            XmlNode sd = GetNode(doc, "/SkylandData");
 
             string roomName = GetNode(sd, "CurRoomName").InnerText;
             int roomNum = int.Parse(GetNode(sd, "CurRoomNum").InnerText);
