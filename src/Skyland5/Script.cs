@@ -524,7 +524,7 @@ namespace Skyland5
                 int percent = int.Parse(args[1]);
                 // We consider the arg to be a percentage of "yes" so we need
                 // to take values that match, not values that fail.
-                return percent > ((m_random.Next()) % 100);
+                return percent > m_random.Next() % 100;
             }
             if (args[0].StartsWith("ypuz"))
             {

@@ -401,8 +401,7 @@ namespace Skyland5
             {
                 hour = m_state.NumMoves / 60 - 1;
             }
-            string s = String.Format("{0}:{1:00} {2}", hour, min, m_state.NumMoves < 60 ? "AM" : "PM");
-            return s;
+            return String.Format("{0}:{1:00} {2}", hour, min, m_state.NumMoves < 60 ? "AM" : "PM");
         }
         #endregion
     }
