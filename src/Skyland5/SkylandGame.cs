@@ -71,10 +71,10 @@ namespace Skyland5
 
             m_state = new GameState(m_dataDir);
             m_parser = new Parser(m_dataDir);
-            bool timePassed, fatal;
+            bool changedRoom, fatal;
             // Runs the starting room's script with no command before the credits, so any setup it
             // does happens before the first look.
-            m_scripts[m_state.CurRoomNum].Process(null, out timePassed, out fatal);
+            m_scripts[m_state.CurRoomNum].Process(null, out changedRoom, out fatal);
 
             m_display.WriteLine("");
             m_display.WriteLine("Skyland's Star", System.Drawing.Color.White);
